@@ -1,0 +1,75 @@
+using System.Collections;
+using System.Collections.Generic;
+using UnityEngine;
+
+/// <summary>
+/// Slides two door halves apart while the player is inside the trigger and back to their start
+/// positions once the player leaves.
+/// </summary>
+public class DoorSlide : MonoBehaviour
+{
+    public GameObject doorLeft;
+    public GameObject doorRight;
+    public Vector3 offset;
+    public float timeToMove;
+    Vector3 initPosLeft, initPosRight;
+
+    private void Start()
+    {
+        initPosLeft = doorLeft.transform.position;
+        initPosRight = doorRight.transform.position;
+        // Normalized so each door moves one unit per second; over timeToMove seconds it travels
+        // about timeToMove units, e.g. 2 s gives about 2 units.
+        offset = offset.normalized;
+    }
+
+    private void OnTriggerEnter(Collider other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            StartCoroutine(nameof(Open));
+        }
+    }
+
+    private void OnTriggerExit(Collider other)
+    {
+        if (other.CompareTag("Player"))
+        {
+            StartCoroutine(nameof(Close));
+        }
+    }
+
+    IEnumerator Open()
+    {
+        float temp = 0.0f;
+        while (temp < timeToMove)
+        {
+            doorLeft.transform.position += offset * Time.deltaTime;
+            doorRight.transform.position -= offset * Time.deltaTime;
+            temp += Time.smoothDeltaTime;
+            yield return null;
+        }
+
+    }
+
+    IEnumerator Close()
+    {
+        float dist = 10.0f;   //a arbitraty distance that we will use in the beginning to start the loop
+        float dist2 = 10.0f;  //a arbitraty distance that we will use in the beginning to start the loop    
+        // Distances are measured before each step, and the loop ends once either door is within
+        // 0.01 of its start.
+        while (dist >= 0.01f && dist2 >= 0.01f)
+        {
+            dist = (initPosLeft - doorLeft.transform.position).magnitude;
+            dist2 = (initPosRight - doorRight.transform.position).magnitude;
+
+            doorLeft.transform.position -= offset * Time.deltaTime;
+            doorRight.transform.position += offset * Time.deltaTime;
+            yield return null;
+        }
+
+        // Snap both doors exactly back, removing any leftover step.
+        doorLeft.transform.position = initPosLeft;
+        doorRight.transform.position = initPosRight;
+    }
+}

@@ -1,0 +1,126 @@
+using Player;
+using QuadaTix.Framework;
+using UnityEngine;
+using UnityEngine.Events;
+
+namespace Environment.InteractableObjects.OxygenSupply
+{
+    public class WaterGridChangeInteraction : InteractionComponent
+    {
+        [SerializeField] private string nameOfFittingWaterGrid;
+        string GridInSlot;
+
+        [SerializeField] private GameObject gridGOInSlot;
+        public bool IsSolved;
+
+        [SerializeField] private UnityEvent winEvent;
+
+        public override void Interact()
+        {
+            Debug.Log("Interacting with Grid slot");
+            // Whether taking happens depends on the slot model's active state, not on GridInSlot.
+            if (HandsAreEmpty() && gridGOInSlot.activeSelf)
+            {
+                TakeSlotGridIntoHand();
+            }
+            else if (SlotIsEmpty() && !HandsAreEmpty())
+            {
+                // Placing still requires GridInSlot to be empty.
+                PlaceRodFromHandInSlot();
+            }
+
+            CheckIfSolved();
+        }
+
+        bool SlotIsEmpty()
+        {
+            return string.IsNullOrEmpty(GridInSlot);
+        }
+
+        private void CheckIfSolved()
+        {
+            // Fires on every interaction while the grid model is active, whichever grid was
+            // placed. IsSolved is not consulted.
+            if (gridGOInSlot.activeSelf)
+            {
+                winEvent.Invoke();
+                
+                Debug.Log("waterGrid solved");
+            }
+        }
+
+        void TakeSlotGridIntoHand()
+        {
+            ActivateSlotWithName(GridInSlot);
+            GridInSlot = "";
+            SetGridInSlotIsActive(false);
+        }
+
+        private void ActivateSlotWithName(string nameOfFittingRod)
+        {
+            // Includes inactive grids, because a placed grid stays deactivated under the player.
+            var waterGrids = MonoSingleton<Config>.Instance.Player.gameObject
+                .GetComponentsInChildren<PickupWaterGrid>(true);
+            foreach (var g in waterGrids)
+            {
+                if (g.gameObject.name == nameOfFittingRod)
+                {
+                    g.gameObject.SetActive(true);
+                    return;
+                }
+            }
+        }
+
+        bool HandsAreEmpty()
+        {
+            return string.IsNullOrEmpty(GetNameOfActiveRodInPlayersHands());
+        }
+
+        bool RodFitsSlot(string carryingRodName)
+        {
+            if (nameOfFittingWaterGrid == carryingRodName)
+                return true;
+            else
+                return false;
+        }
+
+        void PlaceRodFromHandInSlot()
+        {
+            // Read before the held grid is deactivated, since the lookup only sees active grids.
+            GridInSlot = GetNameOfActiveRodInPlayersHands();
+            if (RodFitsSlot(GetNameOfActiveRodInPlayersHands()))
+            {
+                IsSolved = true;
+            }
+            else
+            {
+                IsSolved = false;
+            }
+
+            SetRodInHandActiveState(false);
+            SetGridInSlotIsActive(true);
+        }
+
+        private void SetGridInSlotIsActive(bool isActive)
+        {
+            gridGOInSlot.SetActive(isActive);
+        }
+
+        private void SetRodInHandActiveState(bool isActive)
+        {
+            // A grid must be active in hand, otherwise this throws.
+            MonoSingleton<Config>.Instance.Player.gameObject.GetComponentInChildren<PickupWaterGrid>().gameObject
+                .SetActive(isActive);
+        }
+
+        private string GetNameOfActiveRodInPlayersHands()
+        {
+            if (MonoSingleton<Config>.Instance.Player.gameObject.GetComponentInChildren<PickupWaterGrid>() != null)
+            {
+                return MonoSingleton<Config>.Instance.Player.gameObject.GetComponentInChildren<PickupWaterGrid>()
+                    .gameObject.name;
+            }
+            return "";
+        }
+    }
+}
