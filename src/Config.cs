@@ -1,4 +1,4 @@
-using TinyRoar.Framework;
+using QuadaTix.Framework;
 using UnityEngine;
 
 /// <summary>

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using TinyRoar.Framework;
-using TMPro;
+using QuadaTix.Framework;
 using Environment.InteractableObjects.OxygenSupply;
 
 /// <summary>

@@ -1,5 +1,5 @@
 using UnityEngine;
-using TinyRoar.Framework;
+using QuadaTix.Framework;
 using RoboRyanTron.Unite2017.Events;
 using Environment.InteractableObjects;
 using Environment.InteractableObjects.OxygenSupply;

@@ -1,5 +1,5 @@
 using System.Collections.Generic;
-using TinyRoar.Framework;
+using QuadaTix.Framework;
 using UnityEngine;
 using Random = UnityEngine.Random;
 

@@ -1,4 +1,3 @@
-using DG.Tweening;
 using Player;
 using RoboRyanTron.Unite2017.Events;
 using QuadaTix.Framework;

@@ -1,0 +1,22 @@
+namespace QuadaTix.Framework
+{
+    /// <summary>
+    /// One plain instance of T, made on first use.
+    /// </summary>
+    public static class Singleton<T> where T : new()
+    {
+        static T instance;
+
+        public static T Instance
+        {
+            get
+            {
+                if (instance == null)
+                {
+                    instance = new T();
+                }
+                return instance;
+            }
+        }
+    }
+}

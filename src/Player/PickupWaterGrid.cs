@@ -1,0 +1,6 @@
+namespace Player
+{
+    public class PickupWaterGrid : Pickup
+    {
+    }
+}
