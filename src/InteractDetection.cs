@@ -1,3 +1,4 @@
+using System.Linq;
 using QuadaTix.Framework;
 using UnityEngine;
 
@@ -40,9 +41,9 @@ public class InteractDetection : MonoBehaviour
 
     private GameObject FindInteractObject()
     {
-        // RaycastAll returns hits in no guaranteed order, so the object returned is the first
-        // usable hit found, not necessarily the closest.
-        foreach (var hit in Physics.RaycastAll(transform.position, transform.TransformDirection(Vector3.forward), Config.Instance.InteractionDistance))
+        // RaycastAll returns hits in no guaranteed order, so they are sorted to return the closest
+        // usable hit.
+        foreach (var hit in Physics.RaycastAll(transform.position, transform.TransformDirection(Vector3.forward), Config.Instance.InteractionDistance).OrderBy(h => h.distance))
         {
             var interactable = hit.collider.gameObject?.GetComponent<Player.Interaction>();
 

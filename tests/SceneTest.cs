@@ -1,5 +1,6 @@
 using Player;
 using UnityEngine;
+using UnityEngine.Events;
 using Xunit;
 
 // The stand-in engine is global state, so tests run one at a time.
@@ -47,9 +48,45 @@ public abstract class SceneTest
         return item;
     }
 
+    /// <summary>
+    /// A component of type T on a new object that wakes once its fields are set, as a scene loads.
+    /// </summary>
+    protected static T Load<T>(params (string field, object value)[] fields) where T : Component, new()
+    {
+        var owner = new GameObject(typeof(T).Name);
+        owner.SetActive(false);
+        var component = owner.AddComponent<T>();
+        foreach (var (field, value) in fields)
+        {
+            Engine.Set(component, field, value);
+        }
+        owner.SetActive(true);
+        return component;
+    }
+
+    protected static GameObject Model(string name, bool active)
+    {
+        var model = new GameObject(name);
+        model.SetActive(active);
+        return model;
+    }
+
     protected static void Click()
     {
         Engine.Press("Fire1");
         Engine.Frame(0.1f);
+    }
+}
+
+/// <summary>
+/// A UnityEvent that counts its invocations.
+/// </summary>
+public class Counter : UnityEvent
+{
+    public int Count;
+
+    public Counter()
+    {
+        AddListener(() => Count++);
     }
 }

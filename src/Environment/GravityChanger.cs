@@ -31,8 +31,8 @@ namespace Environment
                 Debug.LogWarning("Uses Gravity from config, uncheck config: use Config gravity");
             }
 
-            // Writes only when config gravity differs from the current physics gravity.
-            if (MonoSingleton<Config>.Instance.Gravity != Physics.gravity)
+            // Writes only when the new value differs from the current physics gravity.
+            if (gravityValue != Physics.gravity)
                 Physics.gravity = gravityValue;
         }
     }

@@ -48,6 +48,7 @@ namespace Environment.InteractableObjects.OxygenSupply
         {
             ActivateSlotWithName(rodInSlot);
             rodInSlot = "";
+            IsSolved = false;
             // The slot shows one rod model, whichever rod was placed.
             SetRodInSlotIsActive(false);
         }

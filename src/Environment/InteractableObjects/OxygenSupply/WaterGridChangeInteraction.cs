@@ -39,9 +39,8 @@ namespace Environment.InteractableObjects.OxygenSupply
 
         private void CheckIfSolved()
         {
-            // Fires on every interaction while the grid model is active, whichever grid was
-            // placed. IsSolved is not consulted.
-            if (gridGOInSlot.activeSelf)
+            // Fires on every interaction while the grid model is active and the placed grid fits.
+            if (gridGOInSlot.activeSelf && IsSolved)
             {
                 winEvent.Invoke();
                 
