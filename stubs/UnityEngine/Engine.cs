@@ -13,6 +13,7 @@ namespace UnityEngine
         internal const BindingFlags Declared =
             BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
+        internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();
         internal static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
 
@@ -21,6 +22,7 @@ namespace UnityEngine
         /// </summary>
         public static void NewScene()
         {
+            objects.Clear();
             components.Clear();
             coroutines.Clear();
             Input.pressed.Clear();

@@ -15,6 +15,15 @@ namespace UnityEngine
         {
             this.name = name;
             transform = new Transform { gameObject = this };
+            Engine.objects.Add(this);
+        }
+
+        /// <summary>
+        /// The first active object with this name.
+        /// </summary>
+        public static GameObject Find(string name)
+        {
+            return Engine.objects.FirstOrDefault(o => o.name == name && o.activeInHierarchy);
         }
 
         public GameObject gameObject => this;
