@@ -27,6 +27,7 @@ public class DoorSlide : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
+            StopCoroutine(nameof(Close));
             StartCoroutine(nameof(Open));
         }
     }
@@ -35,13 +36,16 @@ public class DoorSlide : MonoBehaviour
     {
         if (other.CompareTag("Player"))
         {
+            StopCoroutine(nameof(Open));
             StartCoroutine(nameof(Close));
         }
     }
 
     IEnumerator Open()
     {
-        float temp = 0.0f;
+        // Starts from the distance already opened, so a door reopened while closing stops at the
+        // same open position.
+        float temp = (initPosLeft - doorLeft.transform.position).magnitude;
         while (temp < timeToMove)
         {
             doorLeft.transform.position += offset * Time.deltaTime;
@@ -56,15 +60,15 @@ public class DoorSlide : MonoBehaviour
     {
         float dist = 10.0f;   //a arbitraty distance that we will use in the beginning to start the loop
         float dist2 = 10.0f;  //a arbitraty distance that we will use in the beginning to start the loop    
-        // Distances are measured before each step, and the loop ends once either door is within
-        // 0.01 of its start.
+        // Distances are measured before each step, which never goes past the start, and the loop
+        // ends once either door is within 0.01 of its start.
         while (dist >= 0.01f && dist2 >= 0.01f)
         {
             dist = (initPosLeft - doorLeft.transform.position).magnitude;
             dist2 = (initPosRight - doorRight.transform.position).magnitude;
 
-            doorLeft.transform.position -= offset * Time.deltaTime;
-            doorRight.transform.position += offset * Time.deltaTime;
+            doorLeft.transform.position -= offset * Mathf.Min(Time.deltaTime, dist);
+            doorRight.transform.position += offset * Mathf.Min(Time.deltaTime, dist2);
             yield return null;
         }
 

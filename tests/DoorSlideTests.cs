@@ -3,11 +3,11 @@ using Xunit;
 
 public class DoorSlideTests : SceneTest
 {
-    static void Frames(int count)
+    static void Frames(int count, float deltaTime = 0.1f)
     {
         for (int i = 0; i < count; i++)
         {
-            Engine.Frame(0.1f);
+            Engine.Frame(deltaTime);
         }
     }
 
@@ -36,5 +36,17 @@ public class DoorSlideTests : SceneTest
         Frames(20);
         Assert.Equal(new Vector3(-0.5f, 0, 0), left.transform.position);
         Assert.Equal(new Vector3(0.5f, 0, 0), right.transform.position);
+
+        door.gameObject.SendMessage("OnTriggerEnter", playerCollider);
+        Frames(20);
+        door.gameObject.SendMessage("OnTriggerExit", playerCollider);
+        Frames(3);
+        door.gameObject.SendMessage("OnTriggerEnter", playerCollider);
+        Frames(20);
+        Assert.InRange(left.transform.position.x, -1.65f, -1.45f);
+
+        door.gameObject.SendMessage("OnTriggerExit", playerCollider);
+        Frames(40, 0.04f);
+        Assert.Equal(new Vector3(-0.5f, 0, 0), left.transform.position);
     }
 }

@@ -69,10 +69,14 @@ public class OxygenSupplyTests : SceneTest
         Assert.False(kreuz.activeSelf);
         Assert.Equal(0, emptySlotWins.Count);
 
-        Carry<PickupCrystal>("Gem_Blue-1(Clone)0");
+        GameObject gem = Carry<PickupCrystal>("Gem_Blue-1(Clone)0");
         slot.Interact();
         Assert.True(gemModel.activeSelf);
         Assert.Equal(1, wins.Count);
+
+        slot.Interact();
+        Assert.True(gem.activeSelf);
+        Assert.False(gemModel.activeSelf);
     }
 
     [Fact]

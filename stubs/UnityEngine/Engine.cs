@@ -15,7 +15,8 @@ namespace UnityEngine
 
         internal static readonly List<GameObject> objects = new List<GameObject>();
         internal static readonly List<Component> components = new List<Component>();
-        internal static readonly List<IEnumerator> coroutines = new List<IEnumerator>();
+        internal static readonly List<(MonoBehaviour owner, string methodName, IEnumerator routine)> coroutines =
+            new List<(MonoBehaviour owner, string methodName, IEnumerator routine)>();
 
         /// <summary>
         /// Forgets every object, as loading a scene does.
@@ -59,11 +60,11 @@ namespace UnityEngine
                     Send(behaviour, "Update");
                 }
             }
-            foreach (var routine in coroutines.ToArray())
+            foreach (var coroutine in coroutines.ToArray())
             {
-                if (!routine.MoveNext())
+                if (!coroutine.routine.MoveNext())
                 {
-                    coroutines.Remove(routine);
+                    coroutines.Remove(coroutine);
                 }
             }
             Input.pressed.Clear();

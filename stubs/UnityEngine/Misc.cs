@@ -1,4 +1,4 @@
-// Stand-ins for Unity's small types (Debug, Random, Time, Input, SerializeField,
+// Stand-ins for Unity's small types (Debug, Mathf, Random, Time, Input, SerializeField,
 // ScriptableObject), part of the plain stand-in engine that lets the scripts run without Unity.
 using System.Collections.Generic;
 
@@ -14,6 +14,14 @@ namespace UnityEngine
         public static void LogWarning(object message)
         {
             System.Console.WriteLine(message);
+        }
+    }
+
+    public static class Mathf
+    {
+        public static float Min(float a, float b)
+        {
+            return a < b ? a : b;
         }
     }
 

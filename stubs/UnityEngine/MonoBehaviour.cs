@@ -14,8 +14,16 @@ namespace UnityEngine
             var routine = (IEnumerator)Engine.Send(this, methodName);
             if (routine.MoveNext())
             {
-                Engine.coroutines.Add(routine);
+                Engine.coroutines.Add((this, methodName, routine));
             }
+        }
+
+        /// <summary>
+        /// Stops every coroutine of this behaviour started with that method name.
+        /// </summary>
+        public void StopCoroutine(string methodName)
+        {
+            Engine.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName);
         }
     }
 }

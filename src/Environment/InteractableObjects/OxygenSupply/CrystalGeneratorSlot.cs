@@ -64,12 +64,13 @@ namespace Environment.InteractableObjects.OxygenSupply
         private void ActivateSlotWithName(string nameOfCrystalInside)
         {
             // Includes inactive children, because a placed crystal stays deactivated under the
-            // player; the first name match wins.
+            // player; names are stripped as on placing, and the first match wins.
             var crystals = MonoSingleton<Config>.Instance.Player.gameObject
                 .GetComponentsInChildren<PickupCrystal>(true);
             foreach (var c in crystals)
             {
-                if (c.gameObject.name == nameOfCrystalInside)
+                if (Regex.Replace(c.gameObject.name.Replace("(Clone)", ""), @"[0-9\-]", string.Empty)
+                    == nameOfCrystalInside)
                 {
                     c.gameObject.SetActive(true);
                     return;
