@@ -26,7 +26,7 @@ namespace Environment.InteractableObjects.OxygenSupply
             else if (SlotIsEmpty() && !HandsAreEmpty())
             {
                 // Placing still requires GridInSlot to be empty.
-                PlaceRodFromHandInSlot();
+                PlaceGridFromHandInSlot();
             }
 
             CheckIfSolved();
@@ -55,14 +55,14 @@ namespace Environment.InteractableObjects.OxygenSupply
             SetGridInSlotIsActive(false);
         }
 
-        private void ActivateSlotWithName(string nameOfFittingRod)
+        private void ActivateSlotWithName(string gridName)
         {
             // Includes inactive grids, because a placed grid stays deactivated under the player.
             var waterGrids = MonoSingleton<Config>.Instance.Player.gameObject
                 .GetComponentsInChildren<PickupWaterGrid>(true);
             foreach (var g in waterGrids)
             {
-                if (g.gameObject.name == nameOfFittingRod)
+                if (g.gameObject.name == gridName)
                 {
                     g.gameObject.SetActive(true);
                     return;
@@ -72,22 +72,22 @@ namespace Environment.InteractableObjects.OxygenSupply
 
         bool HandsAreEmpty()
         {
-            return string.IsNullOrEmpty(GetNameOfActiveRodInPlayersHands());
+            return string.IsNullOrEmpty(GetNameOfActiveGridInPlayersHands());
         }
 
-        bool RodFitsSlot(string carryingRodName)
+        bool GridFitsSlot(string carryingGridName)
         {
-            if (nameOfFittingWaterGrid == carryingRodName)
+            if (nameOfFittingWaterGrid == carryingGridName)
                 return true;
             else
                 return false;
         }
 
-        void PlaceRodFromHandInSlot()
+        void PlaceGridFromHandInSlot()
         {
             // Read before the held grid is deactivated, since the lookup only sees active grids.
-            GridInSlot = GetNameOfActiveRodInPlayersHands();
-            if (RodFitsSlot(GetNameOfActiveRodInPlayersHands()))
+            GridInSlot = GetNameOfActiveGridInPlayersHands();
+            if (GridFitsSlot(GetNameOfActiveGridInPlayersHands()))
             {
                 IsSolved = true;
             }
@@ -96,7 +96,7 @@ namespace Environment.InteractableObjects.OxygenSupply
                 IsSolved = false;
             }
 
-            SetRodInHandActiveState(false);
+            SetGridInHandActiveState(false);
             SetGridInSlotIsActive(true);
         }
 
@@ -105,14 +105,14 @@ namespace Environment.InteractableObjects.OxygenSupply
             gridGOInSlot.SetActive(isActive);
         }
 
-        private void SetRodInHandActiveState(bool isActive)
+        private void SetGridInHandActiveState(bool isActive)
         {
             // A grid must be active in hand, otherwise this throws.
             MonoSingleton<Config>.Instance.Player.gameObject.GetComponentInChildren<PickupWaterGrid>().gameObject
                 .SetActive(isActive);
         }
 
-        private string GetNameOfActiveRodInPlayersHands()
+        private string GetNameOfActiveGridInPlayersHands()
         {
             if (MonoSingleton<Config>.Instance.Player.gameObject.GetComponentInChildren<PickupWaterGrid>() != null)
             {
