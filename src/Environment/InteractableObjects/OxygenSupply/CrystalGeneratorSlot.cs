@@ -55,13 +55,13 @@ namespace Environment.InteractableObjects.OxygenSupply
 
         void TakeSlotCrystalIntoHand()
         {
-            ActivateSlotWithName(crystalInSlot);
+            ActivateCrystalInHandWithName(crystalInSlot);
             SetCrystalInSlotIsActive(false, crystalInSlot);
             crystalInSlot = "";
             IsFilled = false;
         }
 
-        private void ActivateSlotWithName(string nameOfCrystalInside)
+        private void ActivateCrystalInHandWithName(string nameOfCrystalInside)
         {
             // Includes inactive children, because a placed crystal stays deactivated under the
             // player; names are stripped as on placing, and the first match wins.

@@ -50,13 +50,13 @@ namespace Environment.InteractableObjects.OxygenSupply
 
         void TakeSlotCrystalIntoHand()
         {
-            ActivateSlotWithName(crystalInSlot);
+            ActivateCrystalInHandWithName(crystalInSlot);
             SetCrystalInSlotIsActive(false, crystalInSlot);
             crystalInSlot = "";
             IsFilled = false;
         }
 
-        private void ActivateSlotWithName(string nameOfCrystalInside)
+        private void ActivateCrystalInHandWithName(string nameOfCrystalInside)
         {
             var crystals = MonoSingleton<Config>.Instance.Player.gameObject
                 .GetComponentsInChildren<PickupCrystal>(true);

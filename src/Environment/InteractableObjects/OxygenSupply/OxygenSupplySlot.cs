@@ -46,21 +46,21 @@ namespace Environment.InteractableObjects.OxygenSupply
 
         void TakeSlotRodIntoHand()
         {
-            ActivateSlotWithName(rodInSlot);
+            ActivateRodInHandWithName(rodInSlot);
             rodInSlot = "";
             IsSolved = false;
             // The slot shows one rod model, whichever rod was placed.
             SetRodInSlotIsActive(false);
         }
 
-        private void ActivateSlotWithName(string nameOfFittingRod)
+        private void ActivateRodInHandWithName(string rodName)
         {
             // Includes inactive rods, because a placed rod stays deactivated under the player
             // until it is taken back; stops at the first name match.
             var rods = MonoSingleton<Config>.Instance.Player.gameObject.GetComponentsInChildren<PickupRod>(true);
             foreach (var c in rods)
             {
-                if (c.gameObject.name == nameOfFittingRod)
+                if (c.gameObject.name == rodName)
                 {
                     c.gameObject.SetActive(true);
                     return;

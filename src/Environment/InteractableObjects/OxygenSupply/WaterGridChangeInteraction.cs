@@ -50,12 +50,12 @@ namespace Environment.InteractableObjects.OxygenSupply
 
         void TakeSlotGridIntoHand()
         {
-            ActivateSlotWithName(GridInSlot);
+            ActivateGridInHandWithName(GridInSlot);
             GridInSlot = "";
             SetGridInSlotIsActive(false);
         }
 
-        private void ActivateSlotWithName(string gridName)
+        private void ActivateGridInHandWithName(string gridName)
         {
             // Includes inactive grids, because a placed grid stays deactivated under the player.
             var waterGrids = MonoSingleton<Config>.Instance.Player.gameObject
