@@ -43,14 +43,14 @@ public class DoorSlide : MonoBehaviour
 
     IEnumerator Open()
     {
-        // Starts from the distance already opened, so a door reopened while closing stops at the
-        // same open position.
-        float temp = (initPosLeft - doorLeft.transform.position).magnitude;
-        while (temp < timeToMove)
+        // Starts from the time already spent opening, which at one unit a second is the distance
+        // already opened, so a door reopened while closing stops at the same open position.
+        float timeMoved = (initPosLeft - doorLeft.transform.position).magnitude;
+        while (timeMoved < timeToMove)
         {
             doorLeft.transform.position += offset * Time.deltaTime;
             doorRight.transform.position -= offset * Time.deltaTime;
-            temp += Time.smoothDeltaTime;
+            timeMoved += Time.smoothDeltaTime;
             yield return null;
         }
 
@@ -58,17 +58,17 @@ public class DoorSlide : MonoBehaviour
 
     IEnumerator Close()
     {
-        float dist = 10.0f;   //a arbitraty distance that we will use in the beginning to start the loop
-        float dist2 = 10.0f;  //a arbitraty distance that we will use in the beginning to start the loop    
+        float distLeft = 10.0f;   //a arbitraty distance that we will use in the beginning to start the loop
+        float distRight = 10.0f;  //a arbitraty distance that we will use in the beginning to start the loop    
         // Distances are measured before each step, which never goes past the start, and the loop
         // ends once either door is within 0.01 of its start.
-        while (dist >= 0.01f && dist2 >= 0.01f)
+        while (distLeft >= 0.01f && distRight >= 0.01f)
         {
-            dist = (initPosLeft - doorLeft.transform.position).magnitude;
-            dist2 = (initPosRight - doorRight.transform.position).magnitude;
+            distLeft = (initPosLeft - doorLeft.transform.position).magnitude;
+            distRight = (initPosRight - doorRight.transform.position).magnitude;
 
-            doorLeft.transform.position -= offset * Mathf.Min(Time.deltaTime, dist);
-            doorRight.transform.position += offset * Mathf.Min(Time.deltaTime, dist2);
+            doorLeft.transform.position -= offset * Mathf.Min(Time.deltaTime, distLeft);
+            doorRight.transform.position += offset * Mathf.Min(Time.deltaTime, distRight);
             yield return null;
         }
 
